@@ -4,8 +4,8 @@ using UnityEngine.SceneManagement;
 public class PlayerMovement : MonoBehaviour
 {   //スコア変数
     /// <summary>
-    /// Static so the score screen can read it after the scene changes; nothing shown here resets
-    /// it, so a new run keeps the old total.
+    /// Static so the score screen can read it after the scene changes; Start resets it for each new
+    /// game.
     /// </summary>
     public static int score = 0;
     //タイムシステム
@@ -52,6 +52,9 @@ public class PlayerMovement : MonoBehaviour
         //5 Rigidbodyを取得する
         rBody = GetComponent<Rigidbody>();
         rBody.constraints = RigidbodyConstraints.FreezeRotation;
+        //新しいゲームは0から
+        score = 0;
+        timers = 0;
     }
 
     // Update is called once per frame

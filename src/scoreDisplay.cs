@@ -35,7 +35,7 @@ public class scoreDisplay : MonoBehaviour
     }
 
     /// <summary>
-    /// Only resets the scene, not PlayerMovement's static score or timer.
+    /// Back to the title; the next game's PlayerMovement.Start resets the score and timer.
     /// </summary>
     public void backToMainMenu(){
         SceneManager.LoadScene("title");
