@@ -108,16 +108,16 @@ public class PlayerMovement : MonoBehaviour
         //ジャンプ5,5
         if (Input.GetKey("space") && groundFlag)
         {
-             AudioSource.PlayClipAtPoint(Jump, transform.position);
             // pushFlag makes a held space bar give one jump per press; it clears only when space
-            // is released or the player leaves the ground.
+            // is released.
             if (!pushFlag)
             {
+                AudioSource.PlayClipAtPoint(Jump, transform.position);
                 jumpFlag = true;
                 pushFlag = true;
             }
         }
-        else{
+        else if (!Input.GetKey("space")){
             pushFlag = false;
         }
         //確認
